@@ -27,8 +27,7 @@ namespace FixPermissions
             var directory = new DirectoryInfo(Environment.CurrentDirectory);
             var accessControl = directory.GetAccessControl(AccessControlSections.Access);
             accessControl.AddAccessRule(rule);
-            InheritanceFlags iflags = InheritanceFlags.ObjectInherit;
-            iflags = InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit;
+            InheritanceFlags iflags = InheritanceFlags.ObjectInherit | InheritanceFlags.ContainerInherit;
             // Second rule is inherit-only, so it applies to files and subfolders but not to this
             // folder itself, which the first rule covers. The domain SID is ignored for builtin
             // groups.
